@@ -95,12 +95,12 @@ namespace Sytazo.Paint.FlashPlayer
             //弹出前，引发事件，供外部功能（如蜡笔）拦截是否允许弹出
             RaiseEvent(new FlashWindowCreatingEventHandlerArgs(FlashWindowCreatingEvent, this));
 
-            //引发互动事件
-            PostEvent("Flash_Play");
-
             //判断flash窗体是否允许弹出
             if (IsFlashActiveOk == false)
                 return;
+
+            //引发互动事件
+            PostEvent("Flash_Play");
 
             //如果flash容器窗体为空，则实例化
             if (_flashPlayerWindow == null)
